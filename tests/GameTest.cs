@@ -45,11 +45,12 @@ public abstract class GameTest
     }
 
     /// <summary>Steers each hoverboard toward the gap of the next gate ahead of it, as a player would.</summary>
-    protected static void Steer(float seconds)
+    protected static void Steer(float seconds, Action eachFrame = null)
     {
         for (int i = 0; i < seconds * 50; i++) {
             bool left = Below("hover1"), right = Below("hover2");
             Run("touch " + (left && right ? "both" : left ? "left" : right ? "right" : "none"), "wait 0.02");
+            eachFrame?.Invoke();
         }
         Run("touch none");
     }
