@@ -91,7 +91,8 @@ public static class Commands
                 Console.WriteLine("  text " + o.name + ": " + text.text.Replace("\n", " "));
             }
             if (button != null) {
-                Console.WriteLine("  button " + o.name + (TakesTap(button) ? string.Empty : " (takes no tap)"));
+                Console.WriteLine("  button " + o.name + (button.image.color.Equals(Color.grey) ? " (grey)" : string.Empty) +
+                    (TakesTap(button) ? string.Empty : " (takes no tap)"));
             }
             if (sprite?.enabled == true || o.GetComponent<BoxCollider2D>() != null) {
                 Console.WriteLine("  " + o.name + " at " + o.transform.position + (sprite?.sprite ? " wearing " + sprite.sprite.name : string.Empty));
