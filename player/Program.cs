@@ -64,6 +64,7 @@ public static class Commands
             } else if (!TakesTap(button)) {
                 Console.WriteLine(arg + " takes no tap");
             } else {
+                Engine.Starts();
                 button.onClick();
             }
             break;

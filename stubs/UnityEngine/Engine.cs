@@ -184,8 +184,9 @@ namespace UnityEngine
         private static MonoBehaviour[] Behaviours(IEnumerable<GameObject> from) =>
             from.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled && b.awoken).ToArray();
 
-        /// <summary>All Starts that are pending, those of objects made by a Start included.</summary>
-        private static void Starts()
+        /// <summary>All Starts that are pending, those of objects made by a Start included; player/ runs
+        /// them before a tap too, as Unity's input reaches buttons only after them.</summary>
+        public static void Starts()
         {
             MonoBehaviour[] waiting;
             while ((waiting = Behaviours(Objects).Where(b => !b.started).ToArray()).Length > 0) {
