@@ -2,8 +2,8 @@
 // then takes one command a line from standard input until the input ends:
 //   wait S                          run S seconds of frames
 //   touch none|left|right|both      hold touches until changed
-//   tap NAME                        press the named button
-//   show                            print the screen as text
+//   tap NAME                        press the named button, then run its frame
+//   show                            print the screen as text, as it is first drawn after a load
 using System;
 using System.Globalization;
 using System.Linq;
@@ -58,17 +58,21 @@ public static class Commands
                 .Select(t => new Touch { position = new Vector2(Screen.width * t.Item2, Screen.height / 2) }).ToArray();
             break;
         case "tap":
+            Engine.Starts();
             Button button = Engine.Objects.Where(o => o.name == arg).Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null);
             if (button == null) {
                 Console.WriteLine("No button " + arg + " on the screen");
             } else if (!TakesTap(button)) {
                 Console.WriteLine(arg + " takes no tap");
             } else {
-                Engine.Starts();
                 button.onClick();
             }
+            Engine.Frame();
             break;
         case "show":
+            if (!Engine.Drawn) {
+                Engine.Frame();
+            }
             Show();
             break;
         default:

@@ -14,7 +14,7 @@ public class AvatarTests : GameTest
     {
         PlayerPrefs.SetInt("CreditNumVar", 120);
         PlayerPrefs.SetInt("Cat", 5);
-        Run("wait 2", "tap ChoosePlayerButton", "wait 0.04");
+        Run("wait 2", "tap ChoosePlayerButton", "wait 0.02");
         Assert.Equal(5, Engine.Scene);
         Assert.Equal("Credits: 120", TextOf("CredAmount"));
         Assert.Equal("Unlock Avatar - 100 Credits", TextOf("unlockbutttext"));
@@ -24,7 +24,7 @@ public class AvatarTests : GameTest
         Assert.Equal("LOCKED", Label("Dog"));
         Assert.Equal(38, Engine.Objects.Count(o => o.GetComponent<Text>()?.text == "LOCKED"));
 
-        Run("tap BackToMenu", "wait 0.04");
+        Run("tap BackToMenu", "wait 0.02");
         Assert.Equal(4, Engine.Scene);
     }
 
@@ -32,7 +32,7 @@ public class AvatarTests : GameTest
     public void Choosing_sets_each_riders_avatar_from_the_unlocked_ones_only()
     {
         PlayerPrefs.SetInt("Cat", 5);
-        Run("wait 2", "tap ChoosePlayerButton", "wait 0.04", "tap Cat");
+        Run("wait 2", "tap ChoosePlayerButton", "wait 0.02", "tap Cat");
         Assert.Contains("Cat takes no tap", Printed);
         Run("tap Choose1", "wait 0.02", "tap Dog");
         Assert.Contains("Dog takes no tap", Printed);
@@ -54,7 +54,7 @@ public class AvatarTests : GameTest
     {
         PlayerPrefs.SetInt("CreditNumVar", 1000);
         PlayerPrefs.SetInt("UnlockedCharNum", 4);
-        Run("wait 2", "tap ChoosePlayerButton", "wait 0.04", "tap UnlockRandom", "wait 3.8", "tap BackToMenu");
+        Run("wait 2", "tap ChoosePlayerButton", "wait 0.02", "tap UnlockRandom", "wait 3.8", "tap BackToMenu");
         Assert.Contains("BackToMenu takes no tap", Printed);
         Assert.Equal(1000, PlayerPrefs.GetInt("CreditNumVar"));
         Assert.Null(Named("CloseIsEnoughCreds"));
@@ -80,7 +80,7 @@ public class AvatarTests : GameTest
         foreach (string name in names.Skip(1).Where(n => n != last)) {
             PlayerPrefs.SetInt(name, 5);
         }
-        Run("tap BackToMenu", "wait 0.04", "tap ChoosePlayerButton", "wait 0.04", "tap UnlockRandom", "wait 4.1");
+        Run("tap BackToMenu", "wait 0.02", "tap ChoosePlayerButton", "wait 0.02", "tap UnlockRandom", "wait 4.1");
         Assert.Equal(last, TextOf("unlocktext"));
         Assert.Equal(300, PlayerPrefs.GetInt("CreditNumVar"));
         Assert.True(PlayerPrefs.HasKey("Ach16"));
@@ -90,12 +90,12 @@ public class AvatarTests : GameTest
     [Fact]
     public void Without_enough_credits_the_panel_holds_back_and_choose_until_closed()
     {
-        Run("wait 2", "tap ChoosePlayerButton", "wait 0.04", "tap UnlockRandom");
+        Run("wait 2", "tap ChoosePlayerButton", "wait 0.02", "tap UnlockRandom");
         Assert.NotNull(Named("notenoughcreds"));
 
         Commands.Start(null);
         PlayerPrefs.SetInt("CreditNumVar", 50);
-        Run("wait 2", "tap ChoosePlayerButton", "wait 0.04", "tap UnlockRandom", "tap BackToMenu", "tap Choose1", "tap Choose2");
+        Run("wait 2", "tap ChoosePlayerButton", "wait 0.02", "tap UnlockRandom", "tap BackToMenu", "tap Choose1", "tap Choose2");
         Assert.NotNull(Named("notenoughcreds"));
         Assert.Contains("BackToMenu takes no tap", Printed);
         Assert.Contains("Choose1 takes no tap", Printed);

@@ -24,6 +24,9 @@ namespace UnityEngine
 
         public static int Scene { get; private set; } = -1;
 
+        /// <summary>Whether the loaded scene has had its first frame, its Starts and first Update, as it is first drawn.</summary>
+        public static bool Drawn { get; private set; }
+
         /// <summary>The active objects of the loaded scene and the kept ones; never a prefab.</summary>
         public static GameObject[] Objects => objects.Where(o => o.activeInHierarchy).ToArray();
 
@@ -55,6 +58,7 @@ namespace UnityEngine
             Resume(false);
             Send("LateUpdate");
             Resume(true);
+            Drawn = true;
             if (pending >= 0) {
                 Load();
             }
@@ -81,6 +85,7 @@ namespace UnityEngine
                 Destroy(o);
             }
             Scene = index;
+            Drawn = false;
             int first = objects.Count;
             building = true;
             Builders[index]();
