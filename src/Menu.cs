@@ -136,7 +136,7 @@ public class Menu : MonoBehaviour {
             }
         }
         
-        if (twingc.authed1)
+        if (twingc && twingc.authed1)
         {
             int num00 = twingc.GetHigh1();
             int num01 = PlayerPrefs.GetInt("highScore1");
@@ -153,7 +153,7 @@ public class Menu : MonoBehaviour {
         {
             options.high1 = PlayerPrefs.GetInt("highScore1");
         }
-        if (twingc.authed1)
+        if (twingc && twingc.authed1)
         {
             int num00 = twingc.GetHigh2();
             int num01 = PlayerPrefs.GetInt("highScore2");
@@ -171,7 +171,7 @@ public class Menu : MonoBehaviour {
             options.high2 = PlayerPrefs.GetInt("highScore2");
         }
 
-        if (twingc.authed1)
+        if (twingc && twingc.authed1)
         {
             int num00 = twingc.GetHigh3();
             int num01 = PlayerPrefs.GetInt("highScore3");
@@ -189,7 +189,7 @@ public class Menu : MonoBehaviour {
             options.high3 = PlayerPrefs.GetInt("highScore3");
         }
 
-        if (twingc.authed1)
+        if (twingc && twingc.authed1)
         {
             int num00 = twingc.GetHigh4();
             int num01 = PlayerPrefs.GetInt("highScore4");
@@ -349,7 +349,7 @@ public class Menu : MonoBehaviour {
     {
         Debug.Log("Leaderboards");
 
-        if (twingc.authed1 == true)
+        if (twingc && twingc.authed1 == true)
         {
             twingc.GetLeaderboard1();
         }
@@ -360,7 +360,7 @@ public class Menu : MonoBehaviour {
     {
         Debug.Log("Achievements");
 
-         if (twingc.authed1 == true)
+         if (twingc && twingc.authed1 == true)
         {
             twingc.GetAchievements1();
         }

@@ -93,6 +93,16 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void Menu_started_with_no_TwinGC_object_uses_the_saved_bests_and_its_service_buttons_do_nothing()
+    {
+        PlayerPrefs.SetInt("highScore1", 9);
+        Engine.Start(4);
+        Run("tap LeaderboardsClick", "tap AchievementsClick");
+        Assert.Equal(9, Find<Options>().high1);
+        Assert.DoesNotContain("Exception", Printed);
+    }
+
+    [Fact]
     public void Sparkles_button_shows_only_after_a_purchase_and_flips_the_setting()
     {
         Run("wait 2", "tap Sparkles");
