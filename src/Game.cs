@@ -153,7 +153,7 @@ public class Game : MonoBehaviour
     /// </summary>
     private void Update()
     {
-        gatesNum.text = string.Empty + gates;
+        gatesNum.text = gates.ToString();
 
         script.gamedone = finished;
         script.score = gates;
@@ -282,9 +282,7 @@ public class Game : MonoBehaviour
         // One ad bonus go is spent per round ended by Retry or Back, never below the value read at
         // start.
         if (credbonusmulttimes > 0) {
-            int temp1;
-            temp1 = credbonusmulttimes - 1;
-            PlayerPrefs.SetInt ("CredBonusMultiTimes",temp1);
+            PlayerPrefs.SetInt ("CredBonusMultiTimes",credbonusmulttimes - 1);
         }
 
         // Plays are capped at 50; Retry does not save TimesPlayed, only Back does.
@@ -331,9 +329,7 @@ public class Game : MonoBehaviour
         // Back saves the in-memory total rather than adding to the stored value as Retry does.
         PlayerPrefs.SetInt ("CreditNumVar",totalcrednum);
         if (credbonusmulttimes > 0) {
-            int temp1;
-            temp1 = credbonusmulttimes - 1;
-            PlayerPrefs.SetInt ("CredBonusMultiTimes",temp1);
+            PlayerPrefs.SetInt ("CredBonusMultiTimes",credbonusmulttimes - 1);
         }
         if (timesplayed < 50) {
             timesplayed += 1;
@@ -372,7 +368,7 @@ public class Game : MonoBehaviour
         gateobj4.done = false;
         // Picks the spawn slot from gates mod 4 so the next gate spawns in the same order, e.g. 10
         // gates gives 2 and time1 2.8.
-        int div1 = Mathf.FloorToInt((float)(gates / 4));
+        int div1 = Mathf.FloorToInt(gates / 4);
         int rem1 = gates - (div1 * 4);
 
         if (rem1 == 0) {
