@@ -59,7 +59,7 @@ public class Menu : MonoBehaviour {
 
         else
         {
-            GameObject newOptions = Instantiate(prefab, new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject newOptions = Instantiate(prefab, Vector3.zero, Quaternion.identity);
             options = newOptions.GetComponent<Options>();
         }
 
@@ -138,15 +138,15 @@ public class Menu : MonoBehaviour {
         
         if (twingc && twingc.authed1)
         {
-            int num00 = twingc.GetHigh1();
-            int num01 = PlayerPrefs.GetInt("highScore1");
-            if (num00 > num01)
+            int leaderboardhigh = twingc.GetHigh1();
+            int savedhigh = PlayerPrefs.GetInt("highScore1");
+            if (leaderboardhigh > savedhigh)
             {
-                options.high1 = num00;
+                options.high1 = leaderboardhigh;
             }
             else
             {
-                options.high1 = num01;
+                options.high1 = savedhigh;
             }
         }
         else
@@ -155,15 +155,15 @@ public class Menu : MonoBehaviour {
         }
         if (twingc && twingc.authed1)
         {
-            int num00 = twingc.GetHigh2();
-            int num01 = PlayerPrefs.GetInt("highScore2");
-            if (num00 > num01)
+            int leaderboardhigh = twingc.GetHigh2();
+            int savedhigh = PlayerPrefs.GetInt("highScore2");
+            if (leaderboardhigh > savedhigh)
             {
-                options.high2 = num00;
+                options.high2 = leaderboardhigh;
             }
             else
             {
-                options.high2 = num01;
+                options.high2 = savedhigh;
             }
         }
         else
@@ -173,15 +173,15 @@ public class Menu : MonoBehaviour {
 
         if (twingc && twingc.authed1)
         {
-            int num00 = twingc.GetHigh3();
-            int num01 = PlayerPrefs.GetInt("highScore3");
-            if (num00 > num01)
+            int leaderboardhigh = twingc.GetHigh3();
+            int savedhigh = PlayerPrefs.GetInt("highScore3");
+            if (leaderboardhigh > savedhigh)
             {
-                options.high3 = num00;
+                options.high3 = leaderboardhigh;
             }
             else
             {
-                options.high3 = num01;
+                options.high3 = savedhigh;
             }
         }
         else
@@ -191,15 +191,15 @@ public class Menu : MonoBehaviour {
 
         if (twingc && twingc.authed1)
         {
-            int num00 = twingc.GetHigh4();
-            int num01 = PlayerPrefs.GetInt("highScore4");
-            if (num00 > num01)
+            int leaderboardhigh = twingc.GetHigh4();
+            int savedhigh = PlayerPrefs.GetInt("highScore4");
+            if (leaderboardhigh > savedhigh)
             {
-                options.high4 = num00;
+                options.high4 = leaderboardhigh;
             }
             else
             {
-                options.high4 = num01;
+                options.high4 = savedhigh;
             }
         }
         else
@@ -305,7 +305,7 @@ public class Menu : MonoBehaviour {
         {
             hover = "1 Hoverboard";
         }
-        hardness.text =  string.Empty + hover + " + " + speed + " Speed  = " + dif + " Difficulty";
+        hardness.text =  hover + " + " + speed + " Speed  = " + dif + " Difficulty";
     }
 
     public void Hover1()
