@@ -457,11 +457,11 @@ public class PlayerChoose : MonoBehaviour
         {
             if(time1 >= 0.15f && time2 < 4f)
             {
-                // The int overload of Random.Range excludes the upper bound, so var4 always
+                // The int overload of Random.Range excludes the upper bound, so rollnum always
                 // indexes lockednums.
-                int var4 = Random.Range(0,lockednums.Length);
-                unlockimage.sprite = sprites[lockednums[var4]];
-                unlockimage.color = new Color(1f,1f,1f,1f);
+                int rollnum = Random.Range(0,lockednums.Length);
+                unlockimage.sprite = sprites[lockednums[rollnum]];
+                unlockimage.color = Color.white;
                 time1 = 0f;
             }
             yield return null;
@@ -504,20 +504,20 @@ public class PlayerChoose : MonoBehaviour
 
             // The winner is an independent draw, so it need not match the last sprite shown in the
             // roll.
-            int var2 = Random.Range(0,lockednums.Length);
+            int winnernum = Random.Range(0,lockednums.Length);
 
-            unlockimage.sprite = sprites[lockednums[var2]];
-            unlocktext.text = string.Empty + charnames[lockednums[var2]];
+            unlockimage.sprite = sprites[lockednums[winnernum]];
+            unlocktext.text = charnames[lockednums[winnernum]];
 
-            unlockedchars[lockednums[var2]] = true;
+            unlockedchars[lockednums[winnernum]] = true;
             // Only the presence of the key matters to the lock checks, so the stored value 5 is
             // never read back.
-            PlayerPrefs.SetInt(charnames[lockednums[var2]],5);
+            PlayerPrefs.SetInt(charnames[lockednums[winnernum]],5);
             // Left disabled until the next repaint, which enables it only if a rider slot is
             // waiting.
-            buttons[lockednums[var2]].enabled = false;
-            buttons[lockednums[var2]].image.color = Color.white;
-            buttons[lockednums[var2]].gameObject.GetComponentInChildren<Text>().text = string.Empty;
+            buttons[lockednums[winnernum]].enabled = false;
+            buttons[lockednums[winnernum]].image.color = Color.white;
+            buttons[lockednums[winnernum]].gameObject.GetComponentInChildren<Text>().text = string.Empty;
 
             creds = PlayerPrefs.GetInt("CreditNumVar");
 
