@@ -15,7 +15,7 @@ public class NatMaker : MonoBehaviour {
 		nat = GameObject.FindWithTag("IOSNat");
 		if (!nat)
 		{
-			Instantiate(prefab, new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z), Quaternion.identity);
+			Instantiate(prefab, transform.position, Quaternion.identity);
 		}
 
         // Create the TwinGC object only when none exists, because Menu.Start looks it up by this
@@ -23,7 +23,7 @@ public class NatMaker : MonoBehaviour {
         tgc = GameObject.FindWithTag("TwinGC");
 		if (!tgc)
 		{
-			Instantiate(tgcprefab, new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z), Quaternion.identity);
+			Instantiate(tgcprefab, transform.position, Quaternion.identity);
 		}
 	}
 
